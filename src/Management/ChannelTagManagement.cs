@@ -391,7 +391,6 @@ namespace WpfCommon.Management
                 {
                     return;
                 }
-                var is9 = client is Client9;
                 for (int i = 0; i < result.Count; i++)
                 {
                     ChannelTag item = new ChannelTag();
@@ -400,11 +399,12 @@ namespace WpfCommon.Management
                     item.Remark = Sql.ParseStr(result, i, "remark");
                     item.ParentID = Sql.ParseInt64(result, i, "parent_id");
                     item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type"); 
+                    item.Color = Sql.ParseInt32(result, i, "color");
                     tag.Children.Add(item);
-                    if (is9)
+                    if ((int)client.SvrVersion < 2048 || (int)client.SvrVersion == 36864)
                     {
-                        tag.Name = Common.StrChg.UnicodeToUtf8Str(tag.Name);
-                        tag.Remark = Common.StrChg.UnicodeToUtf8Str(tag.Remark);
+                        item.Name = Common.StrChg.ChangeBarcode(item.Name);
+                        item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
                     }
                     RefreshChildren(client, item);
                 }

@@ -1,4 +1,3 @@
-using BTSDALib;
 using Common;
 using Infrastructure.Utils;
 using System;
@@ -1336,7 +1335,7 @@ namespace WpfCommon.Models
             // call.
             if (Channel.bTestIDChange || Channel.ChlRtParam9 == null || Channel.ChlRtParam9.Count() <= 0)
             {
-                Step9 capTestStep = MySqlHelper9.GetStepInfo(Channel.SvrIP, Channel.Zwj.Nuid, Channel.RealChlID, Channel.TestID);
+                Common.Step9 capTestStep = MySqlHelper9.GetStepInfo(Channel.SvrIP, Channel.Zwj.Nuid, Channel.RealChlID, Channel.TestID);
                 if (capTestStep != null)
                 {
                     Channel.ChlRtParam9 = capTestStep.GetChlRtCustom();

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using WpfCommon.Tools;
 
 namespace WpfCommon.Models.NetComm
 {

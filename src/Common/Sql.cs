@@ -8,46 +8,40 @@ namespace Common
     /// </summary>
     public static class Sql
     {
-        private static object Value(DataView dv, int iRow, string strColumn)
+        private static T Parse<T>(DataView dv, int iRow, string strColumn, Func<object, T> convert, T empty)
         {
             object value = dv[iRow][strColumn];
-            return value == DBNull.Value ? null : value;
+            return value == DBNull.Value ? empty : convert(value);
         }
 
         public static string ParseStr(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? string.Empty : Convert.ToString(value);
+            return Parse(dv, iRow, strColumn, Convert.ToString, string.Empty);
         }
 
         public static int ParseInt32(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? 0 : Convert.ToInt32(value);
+            return Parse(dv, iRow, strColumn, Convert.ToInt32, 0);
         }
 
         public static uint ParseUInt32(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? 0 : Convert.ToUInt32(value);
+            return Parse(dv, iRow, strColumn, Convert.ToUInt32, 0u);
         }
 
         public static long ParseInt64(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? 0 : Convert.ToInt64(value);
+            return Parse(dv, iRow, strColumn, Convert.ToInt64, 0L);
         }
 
         public static double ParseDouble(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? 0 : Convert.ToDouble(value);
+            return Parse(dv, iRow, strColumn, Convert.ToDouble, 0.0);
         }
 
         public static DateTime ParseDateTime(DataView dv, int iRow, string strColumn)
         {
-            object value = Value(dv, iRow, strColumn);
-            return value == null ? DateTime.MinValue : Convert.ToDateTime(value);
+            return Parse(dv, iRow, strColumn, Convert.ToDateTime, DateTime.MinValue);
         }
     }
 }

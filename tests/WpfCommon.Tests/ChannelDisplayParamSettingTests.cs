@@ -8,16 +8,13 @@ namespace WpfCommon.Tests
     {
         private static void WithUnits(System.Action<ChannelDisplayParamSetting, SystemUnit> test)
         {
-            SysConfigParam saved = RuntimeData.SysConfig;
             try
             {
-                RuntimeData.SysConfig = new SysConfigParam();
-                test(ChannelDisplayParamSetting.Instance, RuntimeData.SysConfig.SysUnit);
+                test(ChannelDisplayParamSetting.Instance, new SystemUnit());
             }
             finally
             {
-                RuntimeData.SysConfig = saved;
-                ChannelDisplayParamSetting.Instance.LoadParamUnits(saved.SysUnit);
+                ChannelDisplayParamSetting.Instance.LoadParamUnits(RuntimeData.SysConfig.SysUnit);
             }
         }
 
@@ -26,7 +23,7 @@ namespace WpfCommon.Tests
         {
             WithUnits((setting, units) =>
             {
-                Assert.Equal(units.GetUnitStr(Unit.type.Volt), setting.VoltUnit);
+                Assert.Equal(RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Volt), setting.VoltUnit);
                 units.UnitIndexes[Unit.type.Volt] = Unit.UnitIndex.VOL_mV;
                 units.UnitIndexes[Unit.type.Curr] = Unit.UnitIndex.CUR_mA;
                 units.UnitIndexes[Unit.type.CAP] = Unit.UnitIndex.CAP_3;

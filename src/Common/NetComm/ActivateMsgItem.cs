@@ -37,16 +37,6 @@ namespace Common
         /// </summary>
         public uint Interval { get; set; }
 
-        private static string[] FrameTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.StandardFrame, Common.Resource.Resource.ExtendedFrame }; }
-        }
-
-        private static string[] SendTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.SendTypeCycle, Common.Resource.Resource.SendTypeSingle }; }
-        }
-
         /// <summary>
         /// ID 的十六进制文字（大写）
         /// </summary>
@@ -77,32 +67,22 @@ namespace Common
 
         public string GetFrameTypeStr()
         {
-            string[] texts = FrameTypeTexts;
-            return _frameType < texts.Length ? texts[_frameType] : string.Empty;
+            return MsgTexts.TextAt(MsgTexts.FrameType, _frameType);
         }
 
         public void SetFrameType(string text)
         {
-            int index = Array.IndexOf(FrameTypeTexts, text);
-            if (index >= 0)
-            {
-                _frameType = (byte)index;
-            }
+            _frameType = MsgTexts.IndexOf(MsgTexts.FrameType, text, _frameType);
         }
 
         public string GetSendTypeStr()
         {
-            string[] texts = SendTypeTexts;
-            return _sendType < texts.Length ? texts[_sendType] : string.Empty;
+            return MsgTexts.TextAt(MsgTexts.SendType, _sendType);
         }
 
         public void SetSendType(string text)
         {
-            int index = Array.IndexOf(SendTypeTexts, text);
-            if (index >= 0)
-            {
-                _sendType = (byte)index;
-            }
+            _sendType = MsgTexts.IndexOf(MsgTexts.SendType, text, _sendType);
         }
     }
 }

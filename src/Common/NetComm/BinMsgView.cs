@@ -1,5 +1,3 @@
-using System;
-
 namespace Common
 {
     /// <summary>
@@ -53,28 +51,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 帧类型的显示文字，下标即 FrameType
-        /// </summary>
-        private static string[] FrameTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.StandardFrame, Common.Resource.Resource.ExtendedFrame }; }
-        }
-
-        /// <summary>
-        /// 发送方式的显示文字，下标即 SendType
-        /// </summary>
-        private static string[] SendTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.SendTypeCycle, Common.Resource.Resource.SendTypeSingle }; }
-        }
-
-        /// <summary>
         /// 帧类型的显示文字，未知的值为空串
         /// </summary>
         public string GetFrameType()
         {
-            string[] texts = FrameTypeTexts;
-            return FrameType < texts.Length ? texts[FrameType] : string.Empty;
+            return MsgTexts.TextAt(MsgTexts.FrameType, FrameType);
         }
 
         /// <summary>
@@ -82,11 +63,7 @@ namespace Common
         /// </summary>
         public void SetFrameType(string text)
         {
-            int index = Array.IndexOf(FrameTypeTexts, text);
-            if (index >= 0)
-            {
-                FrameType = (byte)index;
-            }
+            FrameType = MsgTexts.IndexOf(MsgTexts.FrameType, text, FrameType);
         }
 
         /// <summary>
@@ -94,8 +71,7 @@ namespace Common
         /// </summary>
         public string GetSendType()
         {
-            string[] texts = SendTypeTexts;
-            return SendType < texts.Length ? texts[SendType] : string.Empty;
+            return MsgTexts.TextAt(MsgTexts.SendType, SendType);
         }
 
         /// <summary>
@@ -103,11 +79,7 @@ namespace Common
         /// </summary>
         public void SetSendType(string text)
         {
-            int index = Array.IndexOf(SendTypeTexts, text);
-            if (index >= 0)
-            {
-                SendType = (byte)index;
-            }
+            SendType = MsgTexts.IndexOf(MsgTexts.SendType, text, SendType);
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace Common
 {
     /// <summary>
@@ -17,18 +15,12 @@ namespace Common
         /// </summary>
         public string Name { get; set; } = string.Empty;
 
-        private static string[] DataTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.DataTypeUnsigned, Common.Resource.Resource.DataTypeSigned, Common.Resource.Resource.DataTypeFloat }; }
-        }
-
         /// <summary>
         /// 数据类型的显示文字，未知的值为空串
         /// </summary>
         public string GetDataType()
         {
-            string[] texts = DataTypeTexts;
-            return _dataType < texts.Length ? texts[_dataType] : string.Empty;
+            return MsgTexts.TextAt(MsgTexts.DataType, _dataType);
         }
 
         /// <summary>
@@ -36,11 +28,7 @@ namespace Common
         /// </summary>
         public void SetDataType(string text)
         {
-            int index = Array.IndexOf(DataTypeTexts, text);
-            if (index >= 0)
-            {
-                _dataType = (byte)index;
-            }
+            _dataType = MsgTexts.IndexOf(MsgTexts.DataType, text, _dataType);
         }
     }
 }

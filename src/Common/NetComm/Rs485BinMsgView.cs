@@ -1,5 +1,3 @@
-using System;
-
 namespace Common
 {
     /// <summary>
@@ -67,66 +65,34 @@ namespace Common
             Select = select;
         }
 
-        private static string[] SendTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.SendTypeCycle, Common.Resource.Resource.SendTypeSingle }; }
-        }
-
-        private static string[] DataTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.DataTypeUnsigned, Common.Resource.Resource.DataTypeSigned, Common.Resource.Resource.DataTypeFloat }; }
-        }
-
-        private static string[] InputTypeTexts
-        {
-            get { return new[] { Common.Resource.Resource.InputTypeHex, Common.Resource.Resource.InputTypeAscii }; }
-        }
-
-        /// <summary>
-        /// 下标对应的文字，越界为空串
-        /// </summary>
-        private static string TextAt(string[] texts, byte index)
-        {
-            return index < texts.Length ? texts[index] : string.Empty;
-        }
-
-        /// <summary>
-        /// 按文字查下标，不认识的文字返回原值
-        /// </summary>
-        private static byte IndexOf(string[] texts, string text, byte current)
-        {
-            int index = Array.IndexOf(texts, text);
-            return index >= 0 ? (byte)index : current;
-        }
-
         public string GetSendType()
         {
-            return TextAt(SendTypeTexts, _sendType);
+            return MsgTexts.TextAt(MsgTexts.SendType, _sendType);
         }
 
         public void SetSendType(string text)
         {
-            _sendType = IndexOf(SendTypeTexts, text, _sendType);
+            _sendType = MsgTexts.IndexOf(MsgTexts.SendType, text, _sendType);
         }
 
         public string GetDataType()
         {
-            return TextAt(DataTypeTexts, _dataType);
+            return MsgTexts.TextAt(MsgTexts.DataType, _dataType);
         }
 
         public void SetDataType(string text)
         {
-            _dataType = IndexOf(DataTypeTexts, text, _dataType);
+            _dataType = MsgTexts.IndexOf(MsgTexts.DataType, text, _dataType);
         }
 
         public string GetInputType()
         {
-            return TextAt(InputTypeTexts, _inputType);
+            return MsgTexts.TextAt(MsgTexts.InputType, _inputType);
         }
 
         public void SetInputType(string text)
         {
-            _inputType = IndexOf(InputTypeTexts, text, _inputType);
+            _inputType = MsgTexts.IndexOf(MsgTexts.InputType, text, _inputType);
         }
 
         /// <summary>

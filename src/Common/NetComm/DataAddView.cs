@@ -6,19 +6,19 @@ namespace Common
     public class DataAddView
     {
         /// <summary>
-        /// 使能
+        /// 使能：0 禁用，1 启用
         /// </summary>
-        private bool _enable;
+        private byte _enable;
 
         /// <summary>
-        /// 序列方式：true 递减，false 递增
+        /// 序列方式：0 递增，1 递减
         /// </summary>
-        private bool _decrement;
+        private byte _order;
 
         /// <summary>
-        /// 数据格式：true Motorola，false Intel
+        /// 数据格式：0 Intel，1 Motorola
         /// </summary>
-        private bool _motorola;
+        private byte _dataFormat;
 
         /// <summary>
         /// 起始字节
@@ -42,50 +42,32 @@ namespace Common
 
         public string GetEnable()
         {
-            return _enable ? Common.Resource.Resource.Enabled : Common.Resource.Resource.Disabled;
+            return MsgTexts.TextAt(MsgTexts.Enable, _enable);
         }
 
         public void SetEnable(string text)
         {
-            _enable = Pick(text, Common.Resource.Resource.Disabled, Common.Resource.Resource.Enabled, _enable);
+            _enable = MsgTexts.IndexOf(MsgTexts.Enable, text, _enable);
         }
 
         public string GetOrder()
         {
-            return _decrement ? Common.Resource.Resource.OrderDecrement : Common.Resource.Resource.OrderIncrement;
+            return MsgTexts.TextAt(MsgTexts.Order, _order);
         }
 
         public void SetOrder(string text)
         {
-            _decrement = Pick(text, Common.Resource.Resource.OrderIncrement, Common.Resource.Resource.OrderDecrement, _decrement);
+            _order = MsgTexts.IndexOf(MsgTexts.Order, text, _order);
         }
 
         public string GetDataFormat()
         {
-            return _motorola ? Common.Resource.Resource.DataFormatMotorola : Common.Resource.Resource.DataFormatIntel;
+            return MsgTexts.TextAt(MsgTexts.DataFormat, _dataFormat);
         }
 
         public void SetDataFormat(string text)
         {
-            _motorola = Pick(text, Common.Resource.Resource.DataFormatIntel, Common.Resource.Resource.DataFormatMotorola, _motorola);
-        }
-
-        /// <summary>
-        /// 文字为 falseText 得 false，为 trueText 得 true，否则保持原值
-        /// </summary>
-        private static bool Pick(string text, string falseText, string trueText, bool current)
-        {
-            if (text == trueText)
-            {
-                return true;
-            }
-
-            if (text == falseText)
-            {
-                return false;
-            }
-
-            return current;
+            _dataFormat = MsgTexts.IndexOf(MsgTexts.DataFormat, text, _dataFormat);
         }
 
         /// <summary>

@@ -41,6 +41,30 @@ namespace Common
         }
 
         /// <summary>
+        /// 使能：0 禁用，1 启用
+        /// </summary>
+        public static string[] Enable
+        {
+            get { return new[] { Res.Disabled, Res.Enabled }; }
+        }
+
+        /// <summary>
+        /// 序列方式：0 递增，1 递减
+        /// </summary>
+        public static string[] Order
+        {
+            get { return new[] { Res.OrderIncrement, Res.OrderDecrement }; }
+        }
+
+        /// <summary>
+        /// 数据格式：0 Intel，1 Motorola
+        /// </summary>
+        public static string[] DataFormat
+        {
+            get { return new[] { Res.DataFormatIntel, Res.DataFormatMotorola }; }
+        }
+
+        /// <summary>
         /// 序号对应的文字，未知的序号为空串
         /// </summary>
         public static string TextAt(string[] texts, byte index)

@@ -149,9 +149,9 @@ namespace WpfCommon.Helpers
                         {
                             nLineIndex += 1;
                             nIndex = 0;
-                            // The glyph that caused the wrap begins the new line, so the new
-                            // line's width starts from this glyph.
-                            dActuWidth = dOneWidth;
+                            // The glyph that caused the wrap begins the new line; its width is
+                            // added below.
+                            dActuWidth = 0;
                         }
                     }
 
@@ -240,32 +240,33 @@ namespace WpfCommon.Helpers
                         double dXOffset = 0;
                         double dYOffset = 0;
 
+                        // Glyph offsets are relative to the pen position after the earlier
+                        // glyphs. Subtracting the earlier lines' widths moves each line back
+                        // under the origin, and the alignment margin then moves it right.
+                        double dPrevWidth = lineWidths.Where(w => w.Key < item.Key).Sum(w => w.Value);
+                        if (textAlignment == TextAlignment.Right)
+                        {
+                            dXOffset = dPrevWidth - Math.Max(rectText.Width - lineWidths[item.Key], 0);
+                        }
+                        else if (textAlignment == TextAlignment.Center)
+                        {
+                            dXOffset = dPrevWidth - Math.Max((rectText.Width - lineWidths[item.Key]) / 2, 0);
+                        }
+                        else
+                        {
+                            dXOffset = dPrevWidth;
+                        }
+
+                        dXOffset = -dXOffset;
+
                         if (item.Key > 0)
                         {
-                            if (textAlignment == TextAlignment.Right)
-                            {
-                                // Glyph offsets are relative to the pen position after the earlier
-                                // glyphs. Subtracting this line's width and adding the alignment
-                                // margin moves each line back under the origin.
-                                dXOffset = lineWidths[item.Key] + Math.Max(rectText.Width - lineWidths[item.Key], 0);
-                            }
-                            else if (textAlignment == TextAlignment.Center)
-                            {
-                                dXOffset = lineWidths[item.Key] + Math.Max((rectText.Width - lineWidths[item.Key]) / 2, 0);
-                            }
-                            else if (textAlignment == TextAlignment.Left)
-                            {
-                                dXOffset = lineWidths[item.Key];
-                            }
-
-                            dXOffset = -dXOffset;
-
                             if (lineHeights.ContainsKey(item.Key - 1))
                             {
-                                // Each wrapped line moves down by the taller of the previous
-                                // line's height and the slot height. A negative Y in a glyph
-                                // offset moves the glyph down on screen.
-                                dYOffset += Math.Max(lineHeights[item.Key - 1], dLineHeight);
+                                // Each wrapped line moves down by the earlier lines, each the
+                                // taller of its height and the slot height. A negative Y in a
+                                // glyph offset moves the glyph down on screen.
+                                dYOffset += lineHeights.Where(h => h.Key < item.Key).Sum(h => Math.Max(h.Value, dLineHeight));
                             }
 
                             dYOffset = -dYOffset;

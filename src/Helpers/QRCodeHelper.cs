@@ -37,7 +37,10 @@ namespace WpfCommon.Helpers
                 QRCode qrCode = new QRCode(qrCodeData);
                 // GetHbitmap creates a GDI object that is not garbage collected; the finally block
                 // frees it with DeleteObject.
-                ip = qrCode.GetGraphic( pixel, System.Drawing.Color.Black, System.Drawing.Color.White,true).GetHbitmap();
+                using (System.Drawing.Bitmap bitmap = qrCode.GetGraphic( pixel, System.Drawing.Color.Black, System.Drawing.Color.White,true))
+                {
+                    ip = bitmap.GetHbitmap();
+                }
                 BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(ip,
                     IntPtr.Zero,
                     Int32Rect.Empty,
@@ -85,7 +88,10 @@ namespace WpfCommon.Helpers
                 QRCodeGenerator qrGenerator = new QRCodeGenerator();
                 QRCodeData qrCodeData = qrGenerator.CreateQrCode(msg, QRCodeGenerator.ECCLevel.L, true, true, QRCodeGenerator.EciMode.Utf8, version);
                 QRCode qrCode = new QRCode(qrCodeData);
-                ip = qrCode.GetGraphic(pixel, System.Drawing.Color.Black, System.Drawing.Color.White, icon, 15, 1, true).GetHbitmap();
+                using (System.Drawing.Bitmap bitmap = qrCode.GetGraphic(pixel, System.Drawing.Color.Black, System.Drawing.Color.White, icon, 15, 1, true))
+                {
+                    ip = bitmap.GetHbitmap();
+                }
                 BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(ip,
                     IntPtr.Zero,
                     Int32Rect.Empty,
@@ -97,9 +103,9 @@ namespace WpfCommon.Helpers
                 }
                 return bitmapSource;
             }
-            catch
+            catch (Exception ex)
             {
-                // This overload swallows errors without logging them.
+                LogFile.LogErr(ex.ToString());
                 return null;
             }
             finally

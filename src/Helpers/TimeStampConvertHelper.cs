@@ -14,11 +14,11 @@ namespace WpfCommon.Helpers
         /// <returns>unix 时间戳格式</returns>
         public static long DateTimeToTimeStamp(DateTime dateTime)
         {
-            // The epoch is shifted to local time, so the input is read as local time; e.g. at
-            // UTC+8 the local time 1970-01-01 08:00 gives 0.
-            DateTime dateStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            // The input is read as local time and turned to UTC with the offset at that date; e.g.
+            // at UTC+8 the local time 1970-01-01 08:00 gives 0.
+            DateTime dateStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Fractional seconds are rounded by Convert.ToInt64, not truncated.
-            return Convert.ToInt64((dateTime - dateStart).TotalSeconds);
+            return Convert.ToInt64((dateTime.ToUniversalTime() - dateStart).TotalSeconds);
         }
 
 
@@ -29,9 +29,10 @@ namespace WpfCommon.Helpers
         /// <returns>DateTime 时间</returns>
         public static DateTime TimeStampToDateTime(long timeStamp)
         {
-            DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            // The result is local time; negative stamps give times before the epoch.
-            return dtStart.AddSeconds(timeStamp);
+            DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            // The result is local time, with the offset at that date; negative stamps give times
+            // before the epoch.
+            return dtStart.AddSeconds(timeStamp).ToLocalTime();
         }
     }
 }

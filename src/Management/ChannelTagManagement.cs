@@ -282,6 +282,16 @@ namespace WpfCommon.Management
                 {
                     CreateTagChannelTable(client);
                 }
+                // Child tags go first, with their own bindings and children.
+                ChannelTag tag = new ChannelTag() { ID = id };
+                RefreshChildren(client, tag);
+                foreach (var child in tag.Children)
+                {
+                    if (!DeleteChannelTag(client, child.ID))
+                    {
+                        return false;
+                    }
+                }
                 var delChStr = string.Format(@"DELETE FROM tags_channel WHERE tag_id={0}", id);
                 if (ExecuteNonQuery(client, delChStr) == -1)
                 {
@@ -597,7 +607,7 @@ namespace WpfCommon.Management
             catch (Exception exp)
             {
                 Common.LogFile.LogErr(exp.ToString());
-                return true;
+                return false;
             }
         }
         /// <summary>
@@ -719,7 +729,7 @@ namespace WpfCommon.Management
             catch (Exception exp)
             {
                 Common.LogFile.LogErr(exp.ToString());
-                return true;
+                return false;
             }
         }
 

@@ -56,7 +56,8 @@ namespace WpfCommon.Management
                 byte[] toEncryptArray = Encoding.UTF8.GetBytes(encryptStr);
                 RijndaelManaged rDel = new RijndaelManaged();
                 rDel.Key = keyArray;
-                rDel.Mode = CipherMode.ECB;
+                rDel.Mode = CipherMode.CBC;
+                rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.PKCS7;
                 ICryptoTransform cTransform = rDel.CreateEncryptor();
                 byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
@@ -82,7 +83,8 @@ namespace WpfCommon.Management
                 byte[] toEncryptArray = Encoding.UTF8.GetBytes(encryptStr);
                 RijndaelManaged rDel = new RijndaelManaged();
                 rDel.Key = keyArray;
-                rDel.Mode = CipherMode.ECB;
+                rDel.Mode = CipherMode.CBC;
+                rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.PKCS7;
                 ICryptoTransform cTransform = rDel.CreateEncryptor();
                 byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
@@ -141,7 +143,8 @@ namespace WpfCommon.Management
                 byte[] toEncryptArray = Convert.FromBase64String(encryptStr);
                 RijndaelManaged rDel = new RijndaelManaged();
                 rDel.Key = keyArray;
-                rDel.Mode = CipherMode.ECB;
+                rDel.Mode = CipherMode.CBC;
+                rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.PKCS7;
                 ICryptoTransform cTransform = rDel.CreateDecryptor();
                 byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);

@@ -251,9 +251,8 @@ namespace WpfCommon.Models
         {
             get
             {
-                // This reads the raw field, not RealDevType, so when no real type is set only a
-                // Port of exactly "8002" turns 9s mode on.
-                if (Port == "8002" || Common.DevType.Is9S(_realDevType))
+                // RealDevType falls back to DevType when no real type is set.
+                if (Port == "8002" || Common.DevType.Is9S(RealDevType))
                 {
                     return true;
                 }

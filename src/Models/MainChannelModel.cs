@@ -436,8 +436,9 @@ namespace WpfCommon.Models
             else
             {
                 this.IsIdleStatus = false;
-                // Outside idle the end time text is cleared, but HaveEndTime keeps its value.
+                // Outside idle the end time is cleared, so the next idle spell looks it up again.
                 this.EndTime = string.Empty;
+                this.HaveEndTime = false;
             }
             this.LoadMainParams(displayType, currRange, sysConfig, listVisible, bInit);
         }

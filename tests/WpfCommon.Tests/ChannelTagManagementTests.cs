@@ -42,8 +42,13 @@ namespace WpfCommon.Tests
             ChannelTag refreshed = parent.Children.Single();
             Assert.Equal(new object[] { childName + " 改", "新", 9 }, new object[] { refreshed.Name, refreshed.Remark, refreshed.Color });
 
+            // Deleting the parent takes the child's bindings and the grandchild with it.
+            Assert.True(ChannelTagManagement.AddChannelTag(client, childName + " 孙", "", ChannelTagType.Normal, 0, child.ID));
+            long grandchild = Find(client, childName + " 孙").ID;
+            Assert.True(ChannelTagManagement.AddTagChannel(client, 7, 0, 1, child.ID));
             Assert.True(ChannelTagManagement.DeleteChannelTag(client, parent.ID));
-            Assert.DoesNotContain(ChannelTagManagement.GetChannelTags(client), t => t.ID == parent.ID || t.ID == child.ID);
+            Assert.DoesNotContain(ChannelTagManagement.GetChannelTags(client), t => t.ID == parent.ID || t.ID == child.ID || t.ID == grandchild);
+            Assert.Empty(ChannelTagManagement.GetTagChannel(client, child.ID));
         }
 
         [Fact]

@@ -213,10 +213,18 @@ namespace WpfCommon.Tests
             chl.WorkTypee = WorkType.type.Pause; chl.Dev = new Dev { EnableFreeTime = true }; chl.ReservePauseTime = 86400;
             chl.SvrIP = "db.invalid";
             var model = new MainChannelModel(chl) { TestID = 5 };
+            var endTimeOnly = new ListViewParamVisible { ListShowEndTime = true };
 
-            model.RefreshData(DisplayItemType.List, new ListViewParamVisible { ListShowEndTime = true }, null);
-
+            model.RefreshData(DisplayItemType.List, endTimeOnly, null);
             Assert.Equal(new object[] { "1970.01.02 00:00:00", "1970.01.02", true }, new object[] { model.EndTime, model.EndDate, model.HaveEndTime });
+
+            // Running again clears the end time; the next pause looks it up anew.
+            chl.WorkTypee = WorkType.type.Working;
+            model.RefreshData(DisplayItemType.List, endTimeOnly, null);
+            Assert.Equal("", model.EndTime);
+            chl.WorkTypee = WorkType.type.Pause; chl.ReservePauseTime = 2 * 86400;
+            model.RefreshData(DisplayItemType.List, endTimeOnly, null);
+            Assert.Equal("1970.01.03 00:00:00", model.EndTime);
         }
 
         [Theory]

@@ -184,8 +184,8 @@ namespace WpfCommon.Tests
 
         [Theory]
         [InlineData("291", 291u)]
-        [InlineData("12x", 0u)]
-        public void DBCModel_CanId_ParsesTextAndBadTextGivesZero(string text, uint expected)
+        [InlineData("12x", 5u)]
+        public void DBCModel_CanId_ParsesTextAndBadTextKeepsTheID(string text, uint expected)
         {
             var dbc = new DBC { CanID = 5 };
             new DBCModel(dbc).CanID = text;

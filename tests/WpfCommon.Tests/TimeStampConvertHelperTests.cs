@@ -4,18 +4,20 @@ using Xunit;
 
 namespace WpfCommon.Tests
 {
-    // The helper works in local time: its epoch is 1970-01-01 00:00 UTC seen through the machine's
-    // TimeZone (which, unlike TimeZoneInfo, may ignore a zone's 1970 rules, e.g. London's UTC+1).
+    // The helper counts Unix seconds; a DateTime is local time, turned with the zone's offset at that date.
     public class TimeStampConvertHelperTests
     {
-        private static readonly DateTime LocalEpoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
+        private static DateTime Local(long seconds)
+        {
+            return DateTimeOffset.FromUnixTimeSeconds(seconds).LocalDateTime;
+        }
 
         [Fact]
-        public void TimeStamps_CountSecondsFromTheLocalEpoch()
+        public void TimeStamps_CountSecondsFromTheEpoch()
         {
-            Assert.Equal(0, TimeStampConvertHelper.DateTimeToTimeStamp(LocalEpoch));
-            Assert.Equal(1700000000, TimeStampConvertHelper.DateTimeToTimeStamp(LocalEpoch.AddSeconds(1700000000)));
-            Assert.Equal(LocalEpoch.AddSeconds(1700000000), TimeStampConvertHelper.TimeStampToDateTime(1700000000));
+            Assert.Equal(0, TimeStampConvertHelper.DateTimeToTimeStamp(Local(0)));
+            Assert.Equal(1700000000, TimeStampConvertHelper.DateTimeToTimeStamp(Local(1700000000)));
+            Assert.Equal(Local(1700000000), TimeStampConvertHelper.TimeStampToDateTime(1700000000));
         }
 
         [Fact]
@@ -31,8 +33,27 @@ namespace WpfCommon.Tests
         [InlineData(500, 1000)]
         public void DateTimeToTimeStamp_RoundsFractionalSecondsToNearestEven(int milliseconds, long expected)
         {
-            DateTime time = LocalEpoch.AddSeconds(1000).AddMilliseconds(milliseconds);
+            DateTime time = Local(1000).AddMilliseconds(milliseconds);
             Assert.Equal(expected, TimeStampConvertHelper.DateTimeToTimeStamp(time));
+        }
+
+        [Fact]
+        public void SummerTime_UsesTheOffsetOfThatDate()
+        {
+            // Berlin was UTC+1 in 1970 and is UTC+2 in summer: 2023-07-01 12:00 there is 10:00 UTC.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Assert.Equal(1688205600, TimeStampConvertHelper.DateTimeToTimeStamp(new DateTime(2023, 7, 1, 12, 0, 0)));
+                Assert.Equal(new DateTime(2023, 7, 1, 12, 0, 0), TimeStampConvertHelper.TimeStampToDateTime(1688205600));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

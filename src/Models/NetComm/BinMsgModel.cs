@@ -103,7 +103,7 @@ namespace WpfCommon.Models.NetComm
                     return;
                 }
 
-                string pattern = "^[0-9A-Fa-f]+$";
+                string pattern = "^[0-9A-Fa-f]{1,8}$";
                 if (!System.Text.RegularExpressions.Regex.IsMatch(value, pattern))
                 {
                     ModelNoticeEvent?.Invoke(this, new MsgBoxEvent(Common.Resource.Resource.OnlyInputHexStr, Common.Resource.Resource.warning, MsgBoxEvent.MsgType.Warning, System.Windows.MessageBoxButton.OK));
@@ -171,6 +171,7 @@ namespace WpfCommon.Models.NetComm
                         if (msg.Result == System.Windows.MessageBoxResult.Yes)
                         {
                             _binMsgView.ID = 0x7FF;
+                            OnProptertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(ID)));
                         }
                         else
                         {
@@ -205,6 +206,7 @@ namespace WpfCommon.Models.NetComm
 
                 _binMsgView.SetSendType(value);
                 OnProptertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(SendType)));
+                OnProptertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(FrameSendReadOnly)));
             }
         }
 

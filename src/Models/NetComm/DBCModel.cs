@@ -39,8 +39,7 @@ namespace WpfCommon.Models.NetComm
                 {
                     uint ulNewCanID = 0x00;
 
-                    uint.TryParse(value.ToString(), out ulNewCanID);
-                    if (_dbc.CanID != ulNewCanID)
+                    if (uint.TryParse(value.ToString(), out ulNewCanID) && _dbc.CanID != ulNewCanID)
                     {
                         _dbc.CanID = ulNewCanID;
                     }

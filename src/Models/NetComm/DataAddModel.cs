@@ -62,7 +62,7 @@ namespace WpfCommon.Models.NetComm
 
                     if (start + len > DataAddIndexMax)
                     {
-                        this.Len = (DataAddIndexMax - start).ToString();
+                        this.Len = System.Math.Max(DataAddIndexMax - start, 0).ToString();
                     }
                 }
 

@@ -33,14 +33,13 @@ namespace WpfCommon.Helpers
             // The low byte is red, the next green, the third blue (0x00BBGGRR); e.g. 0x00FF0000
             // gives pure blue.
             int rr = 0xff & rgbColor;
-            int bb = 0xff00 & rgbColor;
-            bb = bb >> 8;
-            int gg = 0xff0000 & rgbColor;
-            gg = gg >> 16;
+            int gg = 0xff00 & rgbColor;
+            gg = gg >> 8;
+            int bb = 0xff0000 & rgbColor;
+            bb = bb >> 16;
 
-            // The locals bb and gg hold green and blue respectively; they are passed in R, G, B
-            // order. Alpha is always 255 and the top byte is ignored.
-            return System.Windows.Media.Color.FromRgb((byte)rr, (byte)bb, (byte)gg);
+            // Alpha is always 255 and the top byte is ignored.
+            return System.Windows.Media.Color.FromRgb((byte)rr, (byte)gg, (byte)bb);
         }
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace WpfCommon.Helpers
         {
             // Packs to 0x00BBGGRR, the layout ColorFromInt reads; e.g. r=1, g=2, b=3 gives
             // 0x030201.
-            return ((int)b) << 16 | ((int)((ushort)(((int)g) << 8 | (int)r)));
+            return b << 16 | g << 8 | r;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace WpfCommon.Helpers
                 int stringLength = strText.Length;
 
                 ushort[] glyphIndices = new ushort[stringLength];
-                double[] AdvanceWidths = new double[stringLength];
+                double[] advanceWidths = new double[stringLength];
                 var glyphOffsets = new List<Point>();
                 var lineWidths = new Dictionary<int, double>();
                 var lineHeights = new Dictionary<int, double>();
@@ -76,8 +76,8 @@ namespace WpfCommon.Helpers
                     ushort glyphIndex = glyphTypeface.CharacterToGlyphMap[cUnicode];
                     glyphIndices[textPos] = glyphIndex;
                     double dOneWidth = glyphTypeface.AdvanceWidths[glyphIndex] * renderingEmSize;
-                    AdvanceWidths[textPos] = dOneWidth;
-                    double dOneHeight = glyphTypeface.AdvanceHeights[glyphIndex] * renderingEmSize; ;
+                    advanceWidths[textPos] = dOneWidth;
+                    double dOneHeight = glyphTypeface.AdvanceHeights[glyphIndex] * renderingEmSize;
 
 
                     if (dActuWidth + dOneWidth > rectText.Width)
@@ -195,26 +195,26 @@ namespace WpfCommon.Helpers
                 // length.
                 int nCountActual = lineCounts.Values.Sum();
                 ushort[] glyphIndicesArr = null;
-                double[] adanceWidthArr = null;
+                double[] advanceWidthArr = null;
                 if (nCountActual < stringLength)
                 {
                     glyphIndicesArr = glyphIndices.Take(nCountActual).ToArray();
-                    adanceWidthArr = AdvanceWidths.Take(nCountActual).ToArray();
+                    advanceWidthArr = advanceWidths.Take(nCountActual).ToArray();
                 }
                 else
                 {
                     glyphIndicesArr = glyphIndices;
-                    adanceWidthArr = AdvanceWidths;
+                    advanceWidthArr = advanceWidths;
                 }
 
 
                 Point p = rectText.BottomLeft;
 
                 // For a single line, the origin is set by alignment and centred vertically;
-                // GetBaselineOrigin also changes adanceWidthArr in place.
+                // GetBaselineOrigin also changes advanceWidthArr in place.
                 if (nLineIndex == 0)
                 {
-                    p = GetBaselineOrigin(textAlignment, rectText, dWidth, dHeight, adanceWidthArr);
+                    p = GetBaselineOrigin(textAlignment, rectText, dWidth, dHeight, advanceWidthArr);
                 }
                 else
                 {
@@ -287,7 +287,7 @@ namespace WpfCommon.Helpers
         renderingEmSize,  // renderingEmSize
         glyphIndicesArr.ToList(),  // list of glyph indices
         p,  // baseline origin
-        adanceWidthArr.ToList(),  // list of advance widths
+        advanceWidthArr.ToList(),  // list of advance widths
         glyphOffsets,   // list of glyph offsets
         null,   // list of string character offsets in the original string
         null,   // string

@@ -34,7 +34,7 @@ namespace WpfCommon.Helpers
                     // Compares first and last positions, e.g. first at 2 with 3 items needs last
                     // at 4. The selection order must match list order; a duplicate or a missing
                     // item (IndexOf -1) makes the test unreliable.
-                    bSerial = allList.IndexOf(selectList.First()) + selectList.Count - 1 == allList.IndexOf(selectList.Last()) ? true : false;
+                    bSerial = allList.IndexOf(selectList.First()) + selectList.Count - 1 == allList.IndexOf(selectList.Last());
                 }
                 else if (selectList.Count == 1)
                 {

@@ -29,7 +29,7 @@ namespace WpfCommon.Helpers
         {
             // Starts as zero so the finally block only frees a handle that GetHbitmap actually
             // created.
-            IntPtr ip = IntPtr.Zero;
+            IntPtr hBitmap = IntPtr.Zero;
             try
             {
                 QRCodeGenerator qrGenerator = new QRCodeGenerator();
@@ -39,9 +39,9 @@ namespace WpfCommon.Helpers
                 // frees it with DeleteObject.
                 using (System.Drawing.Bitmap bitmap = qrCode.GetGraphic( pixel, System.Drawing.Color.Black, System.Drawing.Color.White,true))
                 {
-                    ip = bitmap.GetHbitmap();
+                    hBitmap = bitmap.GetHbitmap();
                 }
-                BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(ip,
+                BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                     IntPtr.Zero,
                     Int32Rect.Empty,
                     BitmapSizeOptions.FromEmptyOptions());
@@ -64,9 +64,9 @@ namespace WpfCommon.Helpers
             {
                 // The handle is freed on both success and failure, because the BitmapSource copies
                 // the pixels.
-                if (ip != IntPtr.Zero)
+                if (hBitmap != IntPtr.Zero)
                 {
-                    if (!DeleteObject(ip))
+                    if (!DeleteObject(hBitmap))
                     {
                         // A failed DeleteObject throws from finally, which replaces the return
                         // value or the caught error.
@@ -82,7 +82,7 @@ namespace WpfCommon.Helpers
         /// </summary>
         public static ImageSource GetQRCodeImg(string msg, int version, int pixel, System.Drawing.Bitmap icon)
         {
-            IntPtr ip = IntPtr.Zero;
+            IntPtr hBitmap = IntPtr.Zero;
             try
             {
                 QRCodeGenerator qrGenerator = new QRCodeGenerator();
@@ -90,9 +90,9 @@ namespace WpfCommon.Helpers
                 QRCode qrCode = new QRCode(qrCodeData);
                 using (System.Drawing.Bitmap bitmap = qrCode.GetGraphic(pixel, System.Drawing.Color.Black, System.Drawing.Color.White, icon, 15, 1, true))
                 {
-                    ip = bitmap.GetHbitmap();
+                    hBitmap = bitmap.GetHbitmap();
                 }
-                BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(ip,
+                BitmapSource bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                     IntPtr.Zero,
                     Int32Rect.Empty,
                     BitmapSizeOptions.FromEmptyOptions());
@@ -110,9 +110,9 @@ namespace WpfCommon.Helpers
             }
             finally
             {
-                if (ip != IntPtr.Zero)
+                if (hBitmap != IntPtr.Zero)
                 {
-                    if (!DeleteObject(ip))
+                    if (!DeleteObject(hBitmap))
                     {
                         throw new Win32Exception();
                     }

@@ -161,17 +161,17 @@ namespace WpfCommon.Management
                     return listTags;
                 }
                 var selectStr = "SELECT * FROM tags;";
-                var p = Execute(client, selectStr);
-                for (int i = 0; i < p.Count; i++)
+                var result = Execute(client, selectStr);
+                for (int i = 0; i < result.Count; i++)
                 {
                     ChannelTag item = new ChannelTag();
-                    item.ID = Sql.ParseInt64(p, i, "tag_id");
-                    item.Name = Sql.ParseStr(p, i, "name");
-                    item.Remark = Sql.ParseStr(p, i, "remark");
-                    item.ParentID = Sql.ParseInt64(p, i, "parent_id");
-                    item.TagType = (ChannelTagType)Sql.ParseInt32(p, i, "tag_type");
-                    item.Color = Sql.ParseInt32(p, i, "color");
-                    if ((int)client.SvrVersion < 2048 || (int)client.SvrVersion == 36864)
+                    item.ID = Sql.ParseInt64(result, i, "tag_id");
+                    item.Name = Sql.ParseStr(result, i, "name");
+                    item.Remark = Sql.ParseStr(result, i, "remark");
+                    item.ParentID = Sql.ParseInt64(result, i, "parent_id");
+                    item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type");
+                    item.Color = Sql.ParseInt32(result, i, "color");
+                    if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
                     {
                         item.Name = Common.StrChg.ChangeBarcode(item.Name);
                         item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
@@ -238,7 +238,7 @@ namespace WpfCommon.Management
                 {
                     CreateTagChannelTable(client);
                 }
-                if ((int)client.SvrVersion < 2048 || (int)client.SvrVersion == 36864)
+                if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
                 {
                     name = Common.StrChg.UnicodeToUtf8Str(name);
                     remark = Common.StrChg.UnicodeToUtf8Str(remark);
@@ -337,7 +337,7 @@ namespace WpfCommon.Management
                 {
                     CreateTagChannelTable(client);
                 }
-                if ((int)client.SvrVersion < 2048 || (int)client.SvrVersion == 36864)
+                if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
                 {
                     name = Common.StrChg.UnicodeToUtf8Str(name);
                     remark = Common.StrChg.UnicodeToUtf8Str(remark);
@@ -411,7 +411,7 @@ namespace WpfCommon.Management
                     item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type"); 
                     item.Color = Sql.ParseInt32(result, i, "color");
                     tag.Children.Add(item);
-                    if ((int)client.SvrVersion < 2048 || (int)client.SvrVersion == 36864)
+                    if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
                     {
                         item.Name = Common.StrChg.ChangeBarcode(item.Name);
                         item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
@@ -450,18 +450,18 @@ namespace WpfCommon.Management
                     selectStr = string.Format("SELECT * FROM tags_channel WHERE dev_uid={0}", devuid);
                 }
 
-                var p = Execute(client, selectStr);
-                if (p == null)
+                var result = Execute(client, selectStr);
+                if (result == null)
                 {
                     return list;
                 }
-                for (int i = 0; i < p.Count; i++)
+                for (int i = 0; i < result.Count; i++)
                 {
                     var item = new TagChannel();
-                    item.DevUid = Sql.ParseUInt32(p, i, "dev_uid");
-                    item.UnitID = Sql.ParseInt32(p, i, "unit_id");
-                    item.ChlID = Sql.ParseInt32(p, i, "chl_id");
-                    item.TagID = Sql.ParseInt64(p, i, "tag_id");
+                    item.DevUid = Sql.ParseUInt32(result, i, "dev_uid");
+                    item.UnitID = Sql.ParseInt32(result, i, "unit_id");
+                    item.ChlID = Sql.ParseInt32(result, i, "chl_id");
+                    item.TagID = Sql.ParseInt64(result, i, "tag_id");
                     list.Add(item);
                 }
                 return list;
@@ -497,18 +497,18 @@ namespace WpfCommon.Management
                 }
                 var selectStr = string.Format("SELECT * FROM tags_channel WHERE tag_id={0}",tagID);
 
-                var p = Execute(client, selectStr);
-                if (p == null)
+                var result = Execute(client, selectStr);
+                if (result == null)
                 {
                     return list;
                 }
-                for (int i = 0; i < p.Count; i++)
+                for (int i = 0; i < result.Count; i++)
                 {
                     var item = new TagChannel();
-                    item.DevUid = Sql.ParseUInt32(p, i, "dev_uid");
-                    item.UnitID = Sql.ParseInt32(p, i, "unit_id");
-                    item.ChlID = Sql.ParseInt32(p, i, "chl_id");
-                    item.TagID = Sql.ParseInt64(p, i, "tag_id");
+                    item.DevUid = Sql.ParseUInt32(result, i, "dev_uid");
+                    item.UnitID = Sql.ParseInt32(result, i, "unit_id");
+                    item.ChlID = Sql.ParseInt32(result, i, "chl_id");
+                    item.TagID = Sql.ParseInt64(result, i, "tag_id");
                     list.Add(item);
                 }
                 return list;
@@ -548,18 +548,18 @@ namespace WpfCommon.Management
                         selectStr += " or";
                     }
                 }
-                var p = Execute(client, selectStr);
-                if (p == null)
+                var result = Execute(client, selectStr);
+                if (result == null)
                 {
                     return list;
                 }
-                for (int i = 0; i < p.Count; i++)
+                for (int i = 0; i < result.Count; i++)
                 {
                     var item = new TagChannel();
-                    item.DevUid = Sql.ParseUInt32(p, i, "dev_uid");
-                    item.UnitID = Sql.ParseInt32(p, i, "unit_id");
-                    item.ChlID = Sql.ParseInt32(p, i, "chl_id");
-                    item.TagID = Sql.ParseInt64(p, i, "tag_id");
+                    item.DevUid = Sql.ParseUInt32(result, i, "dev_uid");
+                    item.UnitID = Sql.ParseInt32(result, i, "unit_id");
+                    item.ChlID = Sql.ParseInt32(result, i, "chl_id");
+                    item.TagID = Sql.ParseInt64(result, i, "tag_id");
                     list.Add(item);
                 }
                 return list;

@@ -816,11 +816,11 @@ namespace WpfCommon.Models
                 ToolTipModel tipModel = new ToolTipModel();
                 // Application.Current is null outside a running WPF application. In that case, as
                 // when the key is missing, the warning rows are given a null foreground.
-                var pBrush = System.Windows.Application.Current?.Resources;
-                object objProtecBrush = null;
-                if (pBrush != null && pBrush.Contains("ProtectBrush"))
+                var resources = System.Windows.Application.Current?.Resources;
+                object objProtectBrush = null;
+                if (resources != null && resources.Contains("ProtectBrush"))
                 {
-                    objProtecBrush = pBrush["ProtectBrush"];
+                    objProtectBrush = resources["ProtectBrush"];
                 }
                 // Nodes that are neither Server nor Dev get an empty list. Whether their tip shows
                 // is then decided by GetTipVisibility.
@@ -834,7 +834,7 @@ namespace WpfCommon.Models
                     else
                     {
                         ToolTipItemModel tipItemModel = new ToolTipItemModel(Common.Resource.Resource.OnlineStatus, Common.Resource.Resource.offline);
-                        tipItemModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipItemModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipItemModel);
                     }
                     if (!string.IsNullOrWhiteSpace(Version))
@@ -852,25 +852,25 @@ namespace WpfCommon.Models
                     if (SvrDisStatus != 0)
                     {
                         ToolTipItemModel tipIModel = new ToolTipItemModel("", Common.Resource.Resource.svrDiskWarn);
-                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipIModel);
                     }
                     if (SvrMemoryStatus != 0)
                     {
                         ToolTipItemModel tipIModel = new ToolTipItemModel("", Common.Resource.Resource.svrMemoryWarn);
-                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipIModel);
                     }
                     if (SvrThreadStatus != 0)
                     {
                         ToolTipItemModel tipIModel = new ToolTipItemModel("", Common.Resource.Resource.svrThreadWarn);
-                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipIModel);
                     }
                     if (SvrMysqlStatus != 0)
                     {
                         ToolTipItemModel tipIModel = new ToolTipItemModel("", Common.Resource.Resource.svrMysqlWarn);
-                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipIModel);
                     }
                 }
@@ -882,7 +882,7 @@ namespace WpfCommon.Models
                         // A protected device shows chlPrt, not the protect text that
                         // GetStatusString would return.
                         ToolTipItemModel tipIModel = new ToolTipItemModel(Common.Resource.Resource.device + Common.Resource.Resource.status, Common.Resource.Resource.chlPrt);
-                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtecBrush);
+                        tipIModel.AddToolTipStyle(ToolTipStyleType.Foreground, objProtectBrush);
                         tipModel.ListText.Add(tipIModel);
                     }
                     else

@@ -269,14 +269,14 @@ namespace WpfCommon.Models
         string _freeTime;
         public double FreeTimeMilliSeconds
         {
-            get { return _freeTimeMillSeconds; }
+            get { return _freeTimeMilliSeconds; }
             set
             {
-                if (_freeTimeMillSeconds == value) { return; }
-                _freeTimeMillSeconds = value;
+                if (_freeTimeMilliSeconds == value) { return; }
+                _freeTimeMilliSeconds = value;
             }
         }
-        double _freeTimeMillSeconds = 0;
+        double _freeTimeMilliSeconds = 0;
         public bool HaveEndTime
         {
             get { return _haveEndTime; }
@@ -953,14 +953,14 @@ namespace WpfCommon.Models
                 // For example, an end of 10:00:00 and a current time of 10:01:30 give 90000 ms. A
                 // negative span, when the end time is ahead of the local clock, is clamped to 0.
                 // An empty or unparsable EndTime also gives 0.
-                double timemins = (DateTime.Now - endTime).TotalMilliseconds;
-                if (timemins < 0)
+                double milliseconds = (DateTime.Now - endTime).TotalMilliseconds;
+                if (milliseconds < 0)
                 {
                     dFreeTime = 0;
                 }
                 else
                 {
-                    dFreeTime = timemins;
+                    dFreeTime = milliseconds;
                 }
             }
             return dFreeTime;
@@ -1129,14 +1129,14 @@ namespace WpfCommon.Models
                 }
                 if (listVisible.ListShowBarcode && !bInit && !HaveBarcode)
                 {
-                    using (var funtime = new Common.FuncTime("getbarcode", 5, false))
+                    using (var funcTime = new Common.FuncTime("getbarcode", 5, false))
                     {
                         GetBarcode(TestID);
                     }
                 }
                 if (listVisible.ListShowTestName && !bInit && !HaveTestName)
                 {
-                    using (var funtime = new Common.FuncTime("gettestname", 5, false))
+                    using (var funcTime = new Common.FuncTime("gettestname", 5, false))
                     {
                         this.TestName = GetTestName(TestID);
                     }
@@ -1147,7 +1147,7 @@ namespace WpfCommon.Models
                 }
                 if (listVisible.ListShowOpenVolt && !bInit)
                 {
-                    using (var funtime = new Common.FuncTime("getopenvolt", 5, false))
+                    using (var funcTime = new Common.FuncTime("getopenvolt", 5, false))
                     {
                         this.OpenVolt = GetOpenVolt(TestID, sysUnit);
                     }
@@ -1183,7 +1183,7 @@ namespace WpfCommon.Models
                         else
                         {
                             Tuple<string, RtParam> volt = ListValueUnit
-                                .Where(item => item.Item2.AuxID == (long)ListAuxChlMap[0].ChlID && item.Item2.VarBuildInType == VarBuildIn.Type.AuxV)
+                                .Where(item => item.Item2.AuxID == ListAuxChlMap[0].ChlID && item.Item2.VarBuildInType == VarBuildIn.Type.AuxV)
                                 .FirstOrDefault();
                             if (volt != null)
                             {
@@ -1220,12 +1220,12 @@ namespace WpfCommon.Models
                         }
                         else
                         {
-                            Tuple<string, RtParam> tp = ListValueUnit
-                                .Where(item => item.Item2.AuxID == (long)ListAuxChlMap[0].ChlID && item.Item2.VarBuildInType == VarBuildIn.Type.Temper)
+                            Tuple<string, RtParam> temperature = ListValueUnit
+                                .Where(item => item.Item2.AuxID == ListAuxChlMap[0].ChlID && item.Item2.VarBuildInType == VarBuildIn.Type.Temper)
                                 .FirstOrDefault();
-                            if (tp != null)
+                            if (temperature != null)
                             {
-                                this.AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, tp.Item2), Unit.type.TEMP, GetCurrRange(), false);
+                                this.AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, temperature.Item2), Unit.type.TEMP, GetCurrRange(), false);
                             }
                             else
                             {
@@ -1261,7 +1261,7 @@ namespace WpfCommon.Models
                 }
                 if (listVisible.ListShowChlRemark && !bInit)
                 {
-                    using (var funtime = new Common.FuncTime("getremark", 5, false))
+                    using (var funcTime = new Common.FuncTime("getremark", 5, false))
                     {
                         this.ChlRemark = GetRemark(TestID);
                     }

@@ -103,8 +103,8 @@ namespace WpfCommon.Models
       this.EngUnit = sysUnit.GetUnitStr(Unit.type.Eng);
       this.PowUnit = sysUnit.GetUnitStr(Unit.type.Pow);
       this.TempUnit = sysUnit.GetUnitStr(Unit.type.Tmp);
-      // Time unit indexes 8 and above leave TimeUnit empty instead of giving a label.
-      if ((int)sysUnit.GetUnitIndex(Unit.type.Time) < 8)
+      // Time units from TIME_hms on (clock formats) leave TimeUnit empty instead of giving a label.
+      if (sysUnit.GetUnitIndex(Unit.type.Time) < Unit.UnitIndex.TIME_hms)
       {
         this.TimeUnit = sysUnit.GetUnitStr(Unit.type.Time);
       }

@@ -50,7 +50,7 @@ namespace WpfCommon.Models
         /// </summary>
         public List<Tuple<string, string>> RangeList
         {
-            get => _rangeRange;
+            get => _rangeList;
             set
             {
                 // RangeList starts as null, unlike Channls, which starts as an empty list, so
@@ -59,11 +59,11 @@ namespace WpfCommon.Models
                 {
                     return;
                 }
-                _rangeRange = value;
+                _rangeList = value;
                 OnPropertyChanged(nameof(RangeList));
             }
         }
-        private List<Tuple<string, string>> _rangeRange;
+        private List<Tuple<string, string>> _rangeList;
 
         /// <summary>
         /// 通道列表

@@ -71,7 +71,7 @@ namespace WpfCommon.Models.NetComm
                     return;
                 }
 
-                string pattern = "^[一-龥A-Za-z0-9+-+---_]+$";
+                string pattern = "^[一-龥A-Za-z0-9+_-]+$";
                 if (!System.Text.RegularExpressions.Regex.IsMatch(value, pattern))
                 {
                     ModelNoticeEvent?.Invoke(this, new MsgBoxEvent(Common.Resource.Resource.TheInputFormatIsWrongOnlyChineseLettersNumbersAndUnderscoresCanBeInput, Common.Resource.Resource.warning, MsgBoxEvent.MsgType.Warning, System.Windows.MessageBoxButton.OK));
@@ -270,8 +270,7 @@ namespace WpfCommon.Models.NetComm
 
         public BinMsgModel Clone()
         {
-            BinMsgModel newModel = new BinMsgModel(_binMsgView.Clone());
-            return newModel;
+            return new BinMsgModel(_binMsgView.Clone());
         }
 
         [System.NonSerialized]

@@ -37,11 +37,11 @@ namespace WpfCommon.Models.NetComm
             {
                 if (CanID !=  value)
                 {
-                    uint ulNewCanID = 0x00;
+                    uint newCanID;
 
-                    if (uint.TryParse(value.ToString(), out ulNewCanID) && _dbc.CanID != ulNewCanID)
+                    if (uint.TryParse(value.ToString(), out newCanID) && _dbc.CanID != newCanID)
                     {
-                        _dbc.CanID = ulNewCanID;
+                        _dbc.CanID = newCanID;
                     }
                     OnPropertyChanged(new PropertyChangedEventArgs(nameof(CanID)));
                 }

@@ -222,8 +222,7 @@ namespace WpfCommon.Models.NetComm
 
         public DataAddModel Clone()
         {
-            DataAddModel newModel = new DataAddModel(_dataAddView.Clone());
-            return newModel;
+            return new DataAddModel(_dataAddView.Clone());
         }
 
         [System.NonSerialized]

@@ -54,7 +54,7 @@ namespace WpfCommon.Models.NetComm
             {
                 if (Name != value)
                 {
-                    string strPattern = @"^[一-龥A-Za-z0-9+-+---_]+$";
+                    string strPattern = @"^[一-龥A-Za-z0-9+_-]+$";
                     if (Regex.IsMatch(value, strPattern) == false)
                     {
                         ModelNoticeEvent?.Invoke(this, new MsgBoxEvent(Common.Resource.Resource.TheInputFormatIsWrongOnlyChineseLettersNumbersAndUnderscoresCanBeInput, Common.Resource.Resource.warning, MsgBoxEvent.MsgType.Warning, System.Windows.MessageBoxButton.OK));
@@ -226,8 +226,7 @@ namespace WpfCommon.Models.NetComm
 
         public Rs485BinMsgModel Clone()
         {
-            Rs485BinMsgModel Rs485BinMsgModel = new Rs485BinMsgModel(_rs485BinMsgView.Clone());
-            return Rs485BinMsgModel;
+            return new Rs485BinMsgModel(_rs485BinMsgView.Clone());
         }
 
 

@@ -164,19 +164,7 @@ namespace WpfCommon.Management
                 var result = Execute(client, selectStr);
                 for (int i = 0; i < result.Count; i++)
                 {
-                    ChannelTag item = new ChannelTag();
-                    item.ID = Sql.ParseInt64(result, i, "tag_id");
-                    item.Name = Sql.ParseStr(result, i, "name");
-                    item.Remark = Sql.ParseStr(result, i, "remark");
-                    item.ParentID = Sql.ParseInt64(result, i, "parent_id");
-                    item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type");
-                    item.Color = Sql.ParseInt32(result, i, "color");
-                    if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
-                    {
-                        item.Name = Common.StrChg.ChangeBarcode(item.Name);
-                        item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
-                    }
-                    listTags.Add(item);
+                    listTags.Add(ReadChannelTag(client, result, i));
                 }
                 return listTags;
             }
@@ -403,19 +391,8 @@ namespace WpfCommon.Management
                 }
                 for (int i = 0; i < result.Count; i++)
                 {
-                    ChannelTag item = new ChannelTag();
-                    item.ID = Sql.ParseInt64(result, i, "tag_id");
-                    item.Name = Sql.ParseStr(result, i, "name");
-                    item.Remark = Sql.ParseStr(result, i, "remark");
-                    item.ParentID = Sql.ParseInt64(result, i, "parent_id");
-                    item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type"); 
-                    item.Color = Sql.ParseInt32(result, i, "color");
+                    ChannelTag item = ReadChannelTag(client, result, i);
                     tag.Children.Add(item);
-                    if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
-                    {
-                        item.Name = Common.StrChg.ChangeBarcode(item.Name);
-                        item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
-                    }
                     RefreshChildren(client, item);
                 }
             }
@@ -423,6 +400,30 @@ namespace WpfCommon.Management
             {
                 LogFile.LogErr(exp.ToString());
             }
+        }
+
+        /// <summary>
+        /// 读取tags表的一行，按服务器版本解码名称和描述
+        /// </summary>
+        /// <param name="client"></param>
+        /// <param name="result"></param>
+        /// <param name="i"></param>
+        /// <returns></returns>
+        private static ChannelTag ReadChannelTag(IClient client, DataView result, int i)
+        {
+            ChannelTag item = new ChannelTag();
+            item.ID = Sql.ParseInt64(result, i, "tag_id");
+            item.Name = Sql.ParseStr(result, i, "name");
+            item.Remark = Sql.ParseStr(result, i, "remark");
+            item.ParentID = Sql.ParseInt64(result, i, "parent_id");
+            item.TagType = (ChannelTagType)Sql.ParseInt32(result, i, "tag_type");
+            item.Color = Sql.ParseInt32(result, i, "color");
+            if (client.SvrVersion < SvrVersionType.v8 || client.SvrVersion == SvrVersionType.v9S)
+            {
+                item.Name = Common.StrChg.ChangeBarcode(item.Name);
+                item.Remark = Common.StrChg.ChangeBarcode(item.Remark);
+            }
+            return item;
         }
 
         /// <summary>

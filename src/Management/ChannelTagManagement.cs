@@ -270,33 +270,45 @@ namespace WpfCommon.Management
                 {
                     CreateTagChannelTable(client);
                 }
-                // Child tags go first, with their own bindings and children.
+                // The whole subtree is read once; child tags go first, with their own bindings and children.
                 ChannelTag tag = new ChannelTag() { ID = id };
                 RefreshChildren(client, tag);
-                foreach (var child in tag.Children)
-                {
-                    if (!DeleteChannelTag(client, child.ID))
-                    {
-                        return false;
-                    }
-                }
-                var delChStr = string.Format(@"DELETE FROM tags_channel WHERE tag_id={0}", id);
-                if (ExecuteNonQuery(client, delChStr) == -1)
-                {
-                    return false;
-                }
-                var deleteStr = string.Format(@"DELETE FROM tags WHERE tag_id={0} or parent_id={1}", id, id);
-                if (ExecuteNonQuery(client, deleteStr) == -1)
-                {
-                    return false;
-                }
-                return true;
+                return DeleteTagTree(client, tag);
             }
             catch (Exception exp)
             {
                 Common.LogFile.LogErr(exp.ToString());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// 删除已读出的标签树：先删子标签，再删本标签的绑定和本标签
+        /// </summary>
+        /// <param name="client"></param>
+        /// <param name="tag"></param>
+        /// <returns></returns>
+        private static bool DeleteTagTree(IClient client, ChannelTag tag)
+        {
+            foreach (var child in tag.Children)
+            {
+                if (!DeleteTagTree(client, child))
+                {
+                    return false;
+                }
+            }
+            long id = tag.ID;
+            var delChStr = string.Format(@"DELETE FROM tags_channel WHERE tag_id={0}", id);
+            if (ExecuteNonQuery(client, delChStr) == -1)
+            {
+                return false;
+            }
+            var deleteStr = string.Format(@"DELETE FROM tags WHERE tag_id={0} or parent_id={1}", id, id);
+            if (ExecuteNonQuery(client, deleteStr) == -1)
+            {
+                return false;
+            }
+            return true;
         }
 
         /// <summary>
